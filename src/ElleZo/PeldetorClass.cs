@@ -272,12 +272,18 @@ namespace ElleZo
                         case 1:
                         case 2:
                             if ((dWidth > 780) || (dHeight > 780))
+                            {
+                                oidPIGenerator.EndBuildPublishImage();
                                 return "1PDF page size's width or height > 780mm !";
+                            }
                             break;
 
                         case 3:
                             if ((dWidth > 6242) || (dHeight > 6242))
+                            {
+                                oidPIGenerator.EndBuildPublishImage();
                                 return "1PDF page size's width or height > 6242mm !";
+                            }
                             break;
                     }
 
@@ -623,6 +629,7 @@ namespace ElleZo
                 gPointType = (PointType == 1) ? "3" : "2";
                 if (bGenerateBGWithoutVImage)
                 {
+                    iPointDPI = 1;
                     oidPIGenerator.BuildPublishImage(sTempFileName_BG_VI.ToCharArray(), false, false, false, iPointDPI, PointType, 2);
                 }
 
@@ -748,12 +755,18 @@ namespace ElleZo
                         case 1:
                         case 2:
                             if ((dPWidth > 780) || (dPHeight > 780))
+                            {
+                                oidPIGenerator.EndBuildPublishImage();
                                 return "1PDF page size's width or height > 780mm !";
+                            }
                             break;
 
                         case 3:
                             if ((dPWidth > 6242) || (dPHeight > 6242))
+                            {
+                                oidPIGenerator.EndBuildPublishImage();
                                 return "1PDF page size's width or height > 6242mm !";
+                            }
                             break;
                     }
 
@@ -1121,12 +1134,18 @@ namespace ElleZo
                         case 1:
                         case 2:
                             if ((dPWidth > 780) || (dPHeight > 780))
+                            {
+                                oidPIGenerator.EndBuildPublishImage();
                                 return "1PDF page size's width or height > 780mm !";
+                            }
                             break;
 
                         case 3:
                             if ((dPWidth > 6242) || (dPHeight > 6242))
+                            {
+                                oidPIGenerator.EndBuildPublishImage();
                                 return "1PDF page size's width or height > 6242mm !";
+                            }
                             break;
                     }
 
@@ -2008,7 +2027,7 @@ namespace ElleZo
             if ((gPageNum + StartPageID - 1) > int.Parse(gsPID2))
                 return "1Not enough code page for this PDF to generate !";
 
-            gTotalPageID = int.Parse(KeyStr.Substring(4, 2)) * 256 + StartPageID;
+            gTotalPageID = StartPageID;
 
             //* Step 04: Generate code
             gCurrentPageID = gTotalPageID;
@@ -2162,7 +2181,9 @@ namespace ElleZo
             reader = new iTextSharp.text.pdf.PdfReader(PDFName);
 
             //* Step 02: Get PDF page number
-            return(reader.NumberOfPages);
+            int nPageNum = reader.NumberOfPages;
+            reader.Close();
+            return(nPageNum);
 
         }
         #endregion

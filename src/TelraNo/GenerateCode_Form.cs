@@ -90,13 +90,13 @@ namespace TelraNo
 
         /// <summary>
         /// Unchecking only disables the combos. The stored pattern and DPI codes for the slot keep
-        /// their values.
+        /// their values. Checking enables the pattern combo again only when the DPI is not 600.
         /// </summary>
         private void BGWithVImage_checkBox_CheckedChanged(object sender, EventArgs e)
         {
             if (BGWithVImage_checkBox.Checked)
             {
-                BGWithVImage_Type_comboBox.Enabled = true;
+                BGWithVImage_Type_comboBox.Enabled = (BGWithVImage_DPI_comboBox.Text != "600");
                 BGWithVImage_DPI_comboBox.Enabled = true;
             }
             else
@@ -110,7 +110,7 @@ namespace TelraNo
         {
             if (VImage_checkBox.Checked)
             {
-                VImage_Type_comboBox.Enabled = true;
+                VImage_Type_comboBox.Enabled = (VImage_DPI_comboBox.Text != "600");
                 VImage_DPI_comboBox.Enabled = true;
             }
             else
@@ -124,7 +124,7 @@ namespace TelraNo
         {
             if (BGWOVImage_checkBox.Checked)
             {
-                BGWOVImage_Type_comboBox.Enabled = true;
+                BGWOVImage_Type_comboBox.Enabled = (BGWOVImage_DPI_comboBox.Text != "600");
                 BGWOVImage_DPI_comboBox.Enabled = true;
             }
             else
@@ -138,7 +138,7 @@ namespace TelraNo
         {
             if (BGWithImage_checkBox.Checked)
             {
-                BGWithImage_Type_comboBox.Enabled = true;
+                BGWithImage_Type_comboBox.Enabled = (BGWithImage_DPI_comboBox.Text != "600");
                 BGWithImage_DPI_comboBox.Enabled = true;
             }
             else

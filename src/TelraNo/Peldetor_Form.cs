@@ -93,7 +93,8 @@ namespace TelraNo
 
 		/// <summary>
 		/// Builds the designer controls first, then starts the code library. If start-up fails,
-		/// gbInitDone stays false and every generate path stops at its own check.
+		/// gbInitDone stays false and the form closes once it has loaded; closing it here, before
+		/// it has a handle, would dispose it and make showing it throw.
 		/// </summary>
 		public Peldetor_Form()
 		{
@@ -105,7 +106,7 @@ namespace TelraNo
 			if(TMC.PeldetorInitialize() == false)
 			{
 				MessageBox.Show("Code Generator initialize fail !", "Code Generator", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				this.Close();
+				this.Load += delegate { this.Close(); };
 			}
 			else
 			{

@@ -68,6 +68,12 @@ namespace TelraNo.Tests
             Assert.Equal(0, GlobalClass.gPointDPI[0]);
             Assert.False(type.Enabled);
 
+            CheckBox slot = Find<CheckBox>(form, "BGWithVImage_checkBox");
+            slot.Checked = false;
+            slot.Checked = true;
+            Assert.False(type.Enabled);
+            Assert.True(dpi.Enabled);
+
             dpi.SelectedIndex = dpi.FindStringExact("1200");
             Assert.Equal("4x4", type.Text);
             Assert.Equal(2, GlobalClass.gPointType[0]);
