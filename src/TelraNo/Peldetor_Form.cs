@@ -890,12 +890,12 @@ namespace TelraNo
             hData[1][0] = System.Convert.ToUInt32(H2_textBox.Text);
             hData[2][0] = System.Convert.ToUInt32(H3_textBox.Text);
             // Slot 1 of width and height is set to 0 explicitly. Only slot 0 carries the size.
-            wData[0][1] = (uint)0;
-            wData[1][1] = (uint)0;
-            wData[2][1] = (uint)0;
-            hData[0][1] = (uint)0;
-            hData[1][1] = (uint)0;
-            hData[2][1] = (uint)0;
+            wData[0][1] = 0;
+            wData[1][1] = 0;
+            wData[2][1] = 0;
+            hData[0][1] = 0;
+            hData[1][1] = 0;
+            hData[2][1] = 0;
             // In this call, the DPI comes before the four flags, and the flags are passed
             // separately. This is a different order from the whole-page call.
             string strCRt = TMC.GeneratePeldetorCodeByArea_OID4(gKeyStr, PDFFileName, nStartPageID,
