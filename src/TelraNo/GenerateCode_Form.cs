@@ -154,9 +154,7 @@ namespace TelraNo
         /// </summary>
         private void BGWithVImage_Type_comboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string t_sType;
-            t_sType = BGWithVImage_Type_comboBox.Text;
-            switch (t_sType)
+            switch (BGWithVImage_Type_comboBox.Text)
             {
                 case "2x2":
                     GlobalClass.gPointType[0] = 0;
@@ -177,9 +175,7 @@ namespace TelraNo
         /// </summary>
         private void VImage_Type_comboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string t_sType;
-            t_sType = VImage_Type_comboBox.Text;
-            switch (t_sType)
+            switch (VImage_Type_comboBox.Text)
             {
                 case "2x2":
                     GlobalClass.gPointType[1] = 0;
@@ -200,9 +196,7 @@ namespace TelraNo
         /// </summary>
         private void BGWOVImage_Type_comboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string t_sType;
-            t_sType = BGWOVImage_Type_comboBox.Text;
-            switch (t_sType)
+            switch (BGWOVImage_Type_comboBox.Text)
             {
                 case "2x2":
                     GlobalClass.gPointType[2] = 0;
@@ -223,9 +217,7 @@ namespace TelraNo
         /// </summary>
         private void BGWithImage_Type_comboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string t_sType;
-            t_sType = BGWithImage_Type_comboBox.Text;
-            switch (t_sType)
+            switch (BGWithImage_Type_comboBox.Text)
             {
                 case "2x2":
                     GlobalClass.gPointType[3] = 0;
@@ -247,10 +239,7 @@ namespace TelraNo
         /// </summary>
         private void BGWithVImage_DPI_comboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string t_sDPI;
-            t_sDPI = BGWithVImage_DPI_comboBox.Text;
-
-            switch (t_sDPI)
+            switch (BGWithVImage_DPI_comboBox.Text)
             {
                 case "600":
                     GlobalClass.gPointDPI[0] = 0;
@@ -279,10 +268,7 @@ namespace TelraNo
         /// </summary>
         private void VImage_DPI_comboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string t_sDPI;
-            t_sDPI = VImage_DPI_comboBox.Text;
-
-            switch (t_sDPI)
+            switch (VImage_DPI_comboBox.Text)
             {
                 case "600":
                     GlobalClass.gPointDPI[1] = 0;
@@ -304,10 +290,7 @@ namespace TelraNo
         /// </summary>
         private void BGWOVImage_DPI_comboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string t_sDPI;
-            t_sDPI = BGWOVImage_DPI_comboBox.Text;
-
-            switch (t_sDPI)
+            switch (BGWOVImage_DPI_comboBox.Text)
             {
                 case "600":
                     GlobalClass.gPointDPI[2] = 0;
@@ -329,10 +312,7 @@ namespace TelraNo
         /// </summary>
         private void BGWithImage_DPI_comboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string t_sDPI;
-            t_sDPI = BGWithImage_DPI_comboBox.Text;
-
-            switch (t_sDPI)
+            switch (BGWithImage_DPI_comboBox.Text)
             {
                 case "600":
                     GlobalClass.gPointDPI[3] = 0;
@@ -355,9 +335,7 @@ namespace TelraNo
         /// </summary>
         private void BGWithVImage_Type_comboBox_TextChanged(object sender, EventArgs e)
         {
-            string t_sType;
-            t_sType = BGWithVImage_Type_comboBox.Text;
-            switch (t_sType)
+            switch (BGWithVImage_Type_comboBox.Text)
             {
                 case "2x2":
                     GlobalClass.gPointType[0] = 0;
@@ -375,9 +353,7 @@ namespace TelraNo
 
         private void VImage_Type_comboBox_TextChanged(object sender, EventArgs e)
         {
-            string t_sType;
-            t_sType = VImage_Type_comboBox.Text;
-            switch (t_sType)
+            switch (VImage_Type_comboBox.Text)
             {
                 case "2x2":
                     GlobalClass.gPointType[1] = 0;
@@ -395,9 +371,7 @@ namespace TelraNo
 
         private void BGWOVImage_Type_comboBox_TextChanged(object sender, EventArgs e)
         {
-            string t_sType;
-            t_sType = BGWOVImage_Type_comboBox.Text;
-            switch (t_sType)
+            switch (BGWOVImage_Type_comboBox.Text)
             {
                 case "2x2":
                     GlobalClass.gPointType[2] = 0;
@@ -415,9 +389,7 @@ namespace TelraNo
 
         private void BGWithImage_Type_comboBox_TextChanged(object sender, EventArgs e)
         {
-            string t_sType;
-            t_sType = BGWithImage_Type_comboBox.Text;
-            switch (t_sType)
+            switch (BGWithImage_Type_comboBox.Text)
             {
                 case "2x2":
                     GlobalClass.gPointType[3] = 0;
