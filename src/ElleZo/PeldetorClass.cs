@@ -156,7 +156,7 @@ namespace ElleZo
             int PageIdx = 0;
             string sTempFileName_BG;
             string sTempFileName_VI;
-            string sTempFileName_BG_VI;
+            string sTempFileName_WOVI;
             string sTempFileName_Img;
             OIDModule.Generator.OIDBeginBuildState eBeginBuildState;
 
@@ -212,7 +212,7 @@ namespace ElleZo
 
             sTempFileName_BG = sPath + "\\" + "BA_" + ".pdf";
             sTempFileName_VI = sPath + "\\" + "BA_" + "VI_" + ".pdf";
-            sTempFileName_BG_VI = sPath + "\\" + "BA_" + "WOVI_" + ".pdf";
+            sTempFileName_WOVI = sPath + "\\" + "BA_" + "WOVI_" + ".pdf";
             sTempFileName_Img = sPath + "\\" + "BA_" + "Im_" + ".tif";
 
             eBeginBuildState = OIDModule.Generator.OIDBeginBuildState.eBBState_OK;
@@ -371,7 +371,7 @@ namespace ElleZo
             int iPointDPI = 0;
             string sTempFileName_BG;
             string sTempFileName_VI;
-            string sTempFileName_BG_VI;
+            string sTempFileName_WOVI;
             OIDModule.Generator.OIDBeginBuildState eBeginBuildState;
 
             sError = PeldetorKeyCheck_OID4(KeyStr);
@@ -400,8 +400,8 @@ namespace ElleZo
             sTempFileName_VI = PDFFileName;
             sTempFileName_VI = sTempFileName_VI.Substring(0, sTempFileName_VI.Length - 4) + "_VI_.pdf";
 
-            sTempFileName_BG_VI = PDFFileName;
-            sTempFileName_BG_VI = sTempFileName_BG_VI.Substring(0, sTempFileName_BG_VI.Length - 4) + "_WOVI_.pdf";
+            sTempFileName_WOVI = PDFFileName;
+            sTempFileName_WOVI = sTempFileName_WOVI.Substring(0, sTempFileName_WOVI.Length - 4) + "_WOVI_.pdf";
              
             eBeginBuildState = OIDModule.Generator.OIDBeginBuildState.eBBState_OK;
             eBeginBuildState = (OIDModule.Generator.OIDBeginBuildState)oidPIGenerator.BeginBuildPublishImage(PDFFileName.ToCharArray(), true, Default_DPI);
@@ -585,7 +585,7 @@ namespace ElleZo
 
                 while (oidPIGenerator.SetStartPosition(PageIdx, xx, yy))
                 {
-                    gTPDFWOVIName[PageIdx] = (PageIdx == 0) ? sTempFileName_BG_VI : sTempFileName_BG_VI.Substring(0, sTempFileName_BG_VI.Length - 4) + "_" + PageIdx.ToString() + ".pdf";
+                    gTPDFWOVIName[PageIdx] = (PageIdx == 0) ? sTempFileName_WOVI : sTempFileName_WOVI.Substring(0, sTempFileName_WOVI.Length - 4) + "_" + PageIdx.ToString() + ".pdf";
 
                     PageIdx++;
                     gCurrentPageID++;
@@ -630,7 +630,7 @@ namespace ElleZo
                 if (bGenerateBGWithoutVImage)
                 {
                     iPointDPI = 1;
-                    oidPIGenerator.BuildPublishImage(sTempFileName_BG_VI.ToCharArray(), false, false, false, iPointDPI, PointType, 2);
+                    oidPIGenerator.BuildPublishImage(sTempFileName_WOVI.ToCharArray(), false, false, false, iPointDPI, PointType, 2);
                 }
 
                 gCurPageIndex++;
@@ -651,7 +651,7 @@ namespace ElleZo
             int PageIdx = 0;
             string sTempFileName_BG;
             string sTempFileName_VI;
-            string sTempFileName_BG_VI;
+            string sTempFileName_WOVI;
             string sTempFileName_Img; //* Background Image
             OIDModule.Generator.OIDBeginBuildState eBeginBuildState;
 
@@ -682,8 +682,8 @@ namespace ElleZo
             sTempFileName_VI = PDFFileName;
             sTempFileName_VI = sTempFileName_VI.Substring(0, sTempFileName_VI.Length - 4) + "_VI_.pdf";
 
-            sTempFileName_BG_VI = PDFFileName;
-            sTempFileName_BG_VI = sTempFileName_BG_VI.Substring(0, sTempFileName_BG_VI.Length - 4) + "_WOVI_.pdf";
+            sTempFileName_WOVI = PDFFileName;
+            sTempFileName_WOVI = sTempFileName_WOVI.Substring(0, sTempFileName_WOVI.Length - 4) + "_WOVI_.pdf";
 
             //* Background Image
             sTempFileName_Img = PDFFileName;
@@ -914,7 +914,7 @@ namespace ElleZo
 
                 while (oidPIGenerator.SetStartPosition(PageIdx, xx, yy))
                 {
-                    gTPDFWOVIName[PageIdx] = (PageIdx == 0) ? sTempFileName_BG_VI : sTempFileName_BG_VI.Substring(0, sTempFileName_BG_VI.Length - 4) + "_" + PageIdx.ToString() + ".pdf";
+                    gTPDFWOVIName[PageIdx] = (PageIdx == 0) ? sTempFileName_WOVI : sTempFileName_WOVI.Substring(0, sTempFileName_WOVI.Length - 4) + "_" + PageIdx.ToString() + ".pdf";
 
                     PageIdx++;
                     gCurrentPageID++;
@@ -970,7 +970,7 @@ namespace ElleZo
 
                 if (bGenerateBGWithoutVImage)
                 {
-                    oidPIGenerator.BuildPublishImage(sTempFileName_BG_VI.ToCharArray(), false, false, false, 1, PointType, 2);
+                    oidPIGenerator.BuildPublishImage(sTempFileName_WOVI.ToCharArray(), false, false, false, 1, PointType, 2);
                 }
 
                 gCurPageIndex++;
@@ -993,7 +993,7 @@ namespace ElleZo
             int PageIdx = 0;
             string sTempFileName_BG;
             string sTempFileName_VI;
-            string sTempFileName_BG_VI;
+            string sTempFileName_WOVI;
             string sTempFileName_Img; //* Background Image
             OIDModule.Generator.OIDBeginBuildState eBeginBuildState;
 
@@ -1062,8 +1062,8 @@ namespace ElleZo
             sTempFileName_BG = sTempFileName_BG.Substring(0, sTempFileName_BG.Length - 4) + "_.pdf";
             sTempFileName_VI = PDFFileName;
             sTempFileName_VI = sTempFileName_VI.Substring(0, sTempFileName_VI.Length - 4) + "_VI_.pdf";
-            sTempFileName_BG_VI = PDFFileName;
-            sTempFileName_BG_VI = sTempFileName_BG_VI.Substring(0, sTempFileName_BG_VI.Length - 4) + "_WOVI_.pdf";
+            sTempFileName_WOVI = PDFFileName;
+            sTempFileName_WOVI = sTempFileName_WOVI.Substring(0, sTempFileName_WOVI.Length - 4) + "_WOVI_.pdf";
 
             //* Background Image
             sTempFileName_Img = PDFFileName;
@@ -1279,7 +1279,7 @@ namespace ElleZo
 
                 while (oidPIGenerator.SetStartPosition(PageIdx, xx, yy))
                 {
-                    gTPDFWOVIName[PageIdx] = (PageIdx == 0) ? sTempFileName_BG_VI : sTempFileName_BG_VI.Substring(0, sTempFileName_BG_VI.Length - 4) + "_" + PageIdx.ToString() + ".pdf";
+                    gTPDFWOVIName[PageIdx] = (PageIdx == 0) ? sTempFileName_WOVI : sTempFileName_WOVI.Substring(0, sTempFileName_WOVI.Length - 4) + "_" + PageIdx.ToString() + ".pdf";
 
                     PageIdx++;
                     gCurrentPageID++;
@@ -1322,7 +1322,7 @@ namespace ElleZo
 
                 if (bGenerateBGWithoutVImage)
                 {
-                    oidPIGenerator.BuildPublishImage(sTempFileName_BG_VI.ToCharArray(), false, false, false, PointDPI[2], PointType[2], 2);
+                    oidPIGenerator.BuildPublishImage(sTempFileName_WOVI.ToCharArray(), false, false, false, PointDPI[2], PointType[2], 2);
                 }
 
                 gCurPageIndex++;
@@ -1343,11 +1343,11 @@ namespace ElleZo
           
             int xx = 0;
             int yy = 0;
-            int g_PageIdx = 0;
+            int AreaIdx = 0;
             int PageIdx = 0;
             string sTempFileName_BG;
             string sTempFileName_VI;
-            string sTempFileName_BG_VI;
+            string sTempFileName_WOVI;
             string sTempFileName_Img;
             OIDModule.Generator.OIDBeginBuildState eBeginBuildState;
 
@@ -1376,8 +1376,8 @@ namespace ElleZo
             sTempFileName_BG = sTempFileName_BG.Substring(0, sTempFileName_BG.Length - 4) + "_.pdf";
             sTempFileName_VI = PDFFileName;
             sTempFileName_VI = sTempFileName_VI.Substring(0, sTempFileName_VI.Length - 4) + "_VI_.pdf";
-            sTempFileName_BG_VI = PDFFileName;
-            sTempFileName_BG_VI = sTempFileName_BG_VI.Substring(0, sTempFileName_BG_VI.Length - 4) + "_WOVI_.pdf";
+            sTempFileName_WOVI = PDFFileName;
+            sTempFileName_WOVI = sTempFileName_WOVI.Substring(0, sTempFileName_WOVI.Length - 4) + "_WOVI_.pdf";
             sTempFileName_Img =  PDFFileName;
 
             sTempFileName_Img = sTempFileName_Img.Substring(0, sTempFileName_Img.Length - 4) + "_BGI_.pdf";
@@ -1459,25 +1459,25 @@ namespace ElleZo
 
                     i = 0;
                     k = 1;
-                    g_PageIdx = 0;
+                    AreaIdx = 0;
                     while (true)
                     {
-                        if ((Tw[PageIdx][g_PageIdx] == 0) && (Th[PageIdx][g_PageIdx] == 0))
+                        if ((Tw[PageIdx][AreaIdx] == 0) && (Th[PageIdx][AreaIdx] == 0))
                             break;
 
-                        arrPhyX[0] = Tx[PageIdx][g_PageIdx];
-                        arrPhyY[0] = Ty[PageIdx][g_PageIdx];
-                        arrPhyX[1] = Tx[PageIdx][g_PageIdx] + Tw[PageIdx][g_PageIdx];
-                        arrPhyY[1] = Ty[PageIdx][g_PageIdx];
-                        arrPhyX[2] = Tx[PageIdx][g_PageIdx] + Tw[PageIdx][g_PageIdx];
-                        arrPhyY[2] = Ty[PageIdx][g_PageIdx] + Th[PageIdx][g_PageIdx];
-                        arrPhyX[3] = Tx[PageIdx][g_PageIdx];
-                        arrPhyY[3] = Ty[PageIdx][g_PageIdx] + Th[PageIdx][g_PageIdx];
+                        arrPhyX[0] = Tx[PageIdx][AreaIdx];
+                        arrPhyY[0] = Ty[PageIdx][AreaIdx];
+                        arrPhyX[1] = Tx[PageIdx][AreaIdx] + Tw[PageIdx][AreaIdx];
+                        arrPhyY[1] = Ty[PageIdx][AreaIdx];
+                        arrPhyX[2] = Tx[PageIdx][AreaIdx] + Tw[PageIdx][AreaIdx];
+                        arrPhyY[2] = Ty[PageIdx][AreaIdx] + Th[PageIdx][AreaIdx];
+                        arrPhyX[3] = Tx[PageIdx][AreaIdx];
+                        arrPhyY[3] = Ty[PageIdx][AreaIdx] + Th[PageIdx][AreaIdx];
 
                         oidPIGenerator.AddObjectInfo(PageIdx, 0xFFFFFFFF, arrPhyX, arrPhyY, 4, i, k);
 
                         i += 1;
-                        g_PageIdx += 1;
+                        AreaIdx += 1;
                     }
 
                     PageIdx++;
@@ -1601,7 +1601,7 @@ namespace ElleZo
 
                 while (oidPIGenerator.SetStartPosition(PageIdx, xx, yy))
                 {
-                    gTPDFWOVIName[PageIdx] = (PageIdx == 0) ? sTempFileName_BG_VI : sTempFileName_BG_VI.Substring(0, sTempFileName_BG_VI.Length - 4) + "_" + PageIdx.ToString() + ".pdf";
+                    gTPDFWOVIName[PageIdx] = (PageIdx == 0) ? sTempFileName_WOVI : sTempFileName_WOVI.Substring(0, sTempFileName_WOVI.Length - 4) + "_" + PageIdx.ToString() + ".pdf";
 
                     PageIdx++;
                     gCurrentPageID++;
@@ -1645,7 +1645,7 @@ namespace ElleZo
                 gPointType = (PointType == 1) ? "3" : "2";
                 if (bGenerateBGWithoutVImage)
                 {
-                    oidPIGenerator.BuildPublishImage(sTempFileName_BG_VI.ToCharArray(), false, false, false, 1, PointType, 2);
+                    oidPIGenerator.BuildPublishImage(sTempFileName_WOVI.ToCharArray(), false, false, false, 1, PointType, 2);
                 }
 
                 gCurPageIndex++;
@@ -1663,13 +1663,13 @@ namespace ElleZo
         {
             string sError = "";
             int i, k;
-            int g_PageIdx = 0;
+            int AreaIdx = 0;
             int xx = 0;
             int yy = 0;
             int PageIdx = 0;
             string sTempFileName_BG;
             string sTempFileName_VI;
-            string sTempFileName_BG_VI;
+            string sTempFileName_WOVI;
             string sTempFileName_Img;
             OIDModule.Generator.OIDBeginBuildState eBeginBuildState;
 
@@ -1737,8 +1737,8 @@ namespace ElleZo
             sTempFileName_BG = sTempFileName_BG.Substring(0, sTempFileName_BG.Length - 4) + "_.pdf";
             sTempFileName_VI = PDFFileName;
             sTempFileName_VI = sTempFileName_VI.Substring(0, sTempFileName_VI.Length - 4) + "_VI_.pdf";
-            sTempFileName_BG_VI = PDFFileName;
-            sTempFileName_BG_VI = sTempFileName_BG_VI.Substring(0, sTempFileName_BG_VI.Length - 4) + "_WOVI_.pdf";
+            sTempFileName_WOVI = PDFFileName;
+            sTempFileName_WOVI = sTempFileName_WOVI.Substring(0, sTempFileName_WOVI.Length - 4) + "_WOVI_.pdf";
             sTempFileName_Img = PDFFileName; //* Background Image
             sTempFileName_Img = sTempFileName_Img.Substring(0, sTempFileName_Img.Length - 4) + "_BGI_.pdf";
 
@@ -1819,25 +1819,25 @@ namespace ElleZo
 
                     i = 0;
                     k = 1;
-                    g_PageIdx = 0;
+                    AreaIdx = 0;
                     while (true)
                     {
-                        if ((Tw[PageIdx][g_PageIdx] == 0) && (Th[PageIdx][g_PageIdx] == 0))
+                        if ((Tw[PageIdx][AreaIdx] == 0) && (Th[PageIdx][AreaIdx] == 0))
                             break;
 
-                        arrPhyX[0] = Tx[PageIdx][g_PageIdx];
-                        arrPhyY[0] = Ty[PageIdx][g_PageIdx];
-                        arrPhyX[1] = Tx[PageIdx][g_PageIdx] + Tw[PageIdx][g_PageIdx];
-                        arrPhyY[1] = Ty[PageIdx][g_PageIdx];
-                        arrPhyX[2] = Tx[PageIdx][g_PageIdx] + Tw[PageIdx][g_PageIdx];
-                        arrPhyY[2] = Ty[PageIdx][g_PageIdx] + Th[PageIdx][g_PageIdx];
-                        arrPhyX[3] = Tx[PageIdx][g_PageIdx];
-                        arrPhyY[3] = Ty[PageIdx][g_PageIdx] + Th[PageIdx][g_PageIdx];
+                        arrPhyX[0] = Tx[PageIdx][AreaIdx];
+                        arrPhyY[0] = Ty[PageIdx][AreaIdx];
+                        arrPhyX[1] = Tx[PageIdx][AreaIdx] + Tw[PageIdx][AreaIdx];
+                        arrPhyY[1] = Ty[PageIdx][AreaIdx];
+                        arrPhyX[2] = Tx[PageIdx][AreaIdx] + Tw[PageIdx][AreaIdx];
+                        arrPhyY[2] = Ty[PageIdx][AreaIdx] + Th[PageIdx][AreaIdx];
+                        arrPhyX[3] = Tx[PageIdx][AreaIdx];
+                        arrPhyY[3] = Ty[PageIdx][AreaIdx] + Th[PageIdx][AreaIdx];
 
                         oidPIGenerator.AddObjectInfo(PageIdx, 0xFFFFFFFF, arrPhyX, arrPhyY, 4, i, k);
 
                         i += 1;
-                        g_PageIdx += 1;
+                        AreaIdx += 1;
                     }
                     PageIdx++;
                     gCurrentPageID++;
@@ -1945,7 +1945,7 @@ namespace ElleZo
 
                 while (oidPIGenerator.SetStartPosition(PageIdx, xx, yy))
                 {
-                    gTPDFWOVIName[PageIdx] = (PageIdx == 0) ? sTempFileName_BG_VI : sTempFileName_BG_VI.Substring(0, sTempFileName_BG_VI.Length - 4) + "_" + PageIdx.ToString() + ".pdf";
+                    gTPDFWOVIName[PageIdx] = (PageIdx == 0) ? sTempFileName_WOVI : sTempFileName_WOVI.Substring(0, sTempFileName_WOVI.Length - 4) + "_" + PageIdx.ToString() + ".pdf";
 
                     PageIdx++;
                     gCurrentPageID++;
@@ -1988,7 +1988,7 @@ namespace ElleZo
 
                 if (bGenerateBGWithoutVImage)
                 {
-                    oidPIGenerator.BuildPublishImage(sTempFileName_BG_VI.ToCharArray(), false, false, false, PointDPI[2], PointType[2], 2);
+                    oidPIGenerator.BuildPublishImage(sTempFileName_WOVI.ToCharArray(), false, false, false, PointDPI[2], PointType[2], 2);
                 }
 
                 gCurPageIndex++;
